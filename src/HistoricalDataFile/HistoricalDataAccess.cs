@@ -399,7 +399,7 @@ namespace HistoricalDataFile
         {
             if (_calibrationTableFileManager == null)
             {
-                _calibrationTableFileManager = new CalibrationTableFileManager(_path);
+                _calibrationTableFileManager = (_path == null) ? new CalibrationTableFileManager() : new CalibrationTableFileManager(_path);
                 _hdFileManagers.Add(_calibrationTableFileManager);
 
                 _calibrationTableFileManager.EnsureFileExists();

@@ -150,12 +150,18 @@ namespace SyreZa
                 XmlSerializer serializer = new XmlSerializer(typeof(caslSchemas.GetSystemCapabilitiesOutput));
                 caslSchemas.GetSystemCapabilitiesOutput o =
                     (caslSchemas.GetSystemCapabilitiesOutput)serializer.Deserialize(new XmlNodeReader(response));
-                // capabilities leaves here as a new object with every field still "", because the
-                // loop below leaves it unchanged.
+                // Each field takes the value of the capability of the same name; a field the
+                // platform doesn't report stays "".
                 capabilities = new Capabilities();
                 foreach (
                     caslSchemas.GetSystemCapabilitiesOutputCapability c in o.Capability)
                 {
+                    System.Reflection.FieldInfo field = typeof(Capabilities).GetField(c.Name,
+                        System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+                    if (field != null)
+                    {
+                        field.SetValue(capabilities, c.Value);
+                    }
                 }
             }
             else

@@ -1308,6 +1308,242 @@ namespace caslSchemas
             }
         }
     }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class caslResult {
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="schemas-hp-com.casl", IsNullable=false)]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetSystemCapabilitiesOutput {
+        
+        private GetSystemCapabilitiesOutputCapability[] capabilityField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Capability")]
+        public GetSystemCapabilitiesOutputCapability[] Capability {
+            get {
+                return this.capabilityField;
+            }
+            set {
+                this.capabilityField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetSystemCapabilitiesOutputCapability {
+        
+        private string nameField;
+        
+        private string valueField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="schemas-hp-com.casl", IsNullable=false)]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetPanelBrightnessPowerTablesOutput {
+        
+        private GetPanelBrightnessPowerTablesOutputOutput outputField;
+        
+        public GetPanelBrightnessPowerTablesOutputOutput Output {
+            get {
+                return this.outputField;
+            }
+            set {
+                this.outputField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetPanelBrightnessPowerTablesOutputOutput {
+        
+        private GetPanelBrightnessPowerTablesOutputOutputData dataField;
+        
+        public GetPanelBrightnessPowerTablesOutputOutputData Data {
+            get {
+                return this.dataField;
+            }
+            set {
+                this.dataField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetPanelBrightnessPowerTablesOutputOutputData {
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="schemas-hp-com.casl", IsNullable=false)]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetWirelessDeviceInfoOutput {
+        
+        private GetWirelessDeviceInfoOutputOutput outputField;
+        
+        public GetWirelessDeviceInfoOutputOutput Output {
+            get {
+                return this.outputField;
+            }
+            set {
+                this.outputField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetWirelessDeviceInfoOutputOutput {
+        
+        private GetWirelessDeviceInfoOutputOutputData dataField;
+        
+        public GetWirelessDeviceInfoOutputOutputData Data {
+            get {
+                return this.dataField;
+            }
+            set {
+                this.dataField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class GetWirelessDeviceInfoOutputOutputData {
+        
+        private GetWirelessDeviceInfoOutputOutputDataDevice[] devicesField;
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("Device", IsNullable=false)]
+        public GetWirelessDeviceInfoOutputOutputDataDevice[] Devices {
+            get {
+                return this.devicesField;
+            }
+            set {
+                this.devicesField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="schemas-hp-com.casl", IsNullable=false)]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class SetWirelessStateInput {
+        
+        private SetWirelessStateInputInput inputField;
+        
+        public SetWirelessStateInputInput Input {
+            get {
+                return this.inputField;
+            }
+            set {
+                this.inputField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class SetWirelessStateInputInput {
+        
+        private SetWirelessStateInputInputData dataField;
+        
+        public SetWirelessStateInputInputData Data {
+            get {
+                return this.dataField;
+            }
+            set {
+                this.dataField = value;
+            }
+        }
+    }
+    
+    [System.Serializable]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="schemas-hp-com.casl")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    public partial class SetWirelessStateInputInputData {
+        
+        private byte powerSourceField;
+        
+        private onOffType requestedStateField;
+        
+        public byte PowerSource {
+            get {
+                return this.powerSourceField;
+            }
+            set {
+                this.powerSourceField = value;
+            }
+        }
+        
+        public onOffType RequestedState {
+            get {
+                return this.requestedStateField;
+            }
+            set {
+                this.requestedStateField = value;
+            }
+        }
+    }
 }
 
 #pragma warning restore 1591
