@@ -137,6 +137,7 @@ namespace Tests
             string file = Path.Combine(_folder, "CalibrationDataTable.his");
 
             _access.SetCalibrationData(1.5, 0.25);
+            _access.OpenForAppend(new List<string> { DeviceA });
             _access.SetCalibrationData(1.5, 0.25);
             _access.SetCalibrationData(1.5, 0.5);
             Assert.Equal(8 + 2 * 24, new FileInfo(file).Length);

@@ -106,12 +106,13 @@ namespace HistoricalDataFile
         }
 
         /// <summary>
-        /// Opens the append stream. Readers may open the file while it stays open.
+        /// Opens the append stream. Readers, and the repair of a later OpenForAppend, may open the
+        /// file while it stays open.
         /// </summary>
         public void OpenForAppend()
         {
             CloseForAppend();
-            _appendBW = new BinaryWriter(new FileStream(FilePath, FileMode.Append, FileAccess.Write, FileShare.Read));
+            _appendBW = new BinaryWriter(new FileStream(FilePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
         }
 
         public void CloseForAppend()
