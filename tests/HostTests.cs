@@ -102,8 +102,7 @@ namespace Tests
         /// </summary>
         private static ILookup<int, string> Viewers(string helpFile)
         {
-            int pid = 0;
-            return Directory.GetDirectories("/proc").Where(d => int.TryParse(Path.GetFileName(d), out pid))
+            return Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit))
                 .Select(d => new { Pid = int.Parse(Path.GetFileName(d)), CommandLine = ReadCommandLine(d) })
                 .Where(p => p.CommandLine.Contains(helpFile)).ToLookup(p => p.Pid, p => p.CommandLine);
         }
