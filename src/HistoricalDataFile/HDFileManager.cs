@@ -77,14 +77,14 @@ namespace HistoricalDataFile
         {
             EnsureFileExists();
 
+            // A file shorter than the header leaves zeros in the buffer, so it never matches.
             byte[] header = new byte[HeaderSize];
-            int read;
             using (FileStream fileStream = OpenForRead())
             {
-                read = fileStream.Read(header, 0, header.Length);
+                fileStream.Read(header, 0, header.Length);
             }
 
-            if (read != header.Length || Encoding.ASCII.GetString(header) != Signature)
+            if (Encoding.ASCII.GetString(header) != Signature)
             {
                 RecreateFile();
             }
