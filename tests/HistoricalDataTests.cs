@@ -98,6 +98,9 @@ namespace Tests
 
             _access.AddUnmonitoredOrErrorMeasurement(State(6, PowerSource.DC, true, Samples(9)));
             Assert.Equal(T(9), _access.GetHistoricalDataEndDate());
+
+            _access.AddMeasurement(State(10, PowerSource.AC, true, Samples(10)));
+            Assert.Equal(T(10).AddMilliseconds(1), _access.GetHistoricalDataEndDate());
             _access.CloseForAppend();
         }
 
@@ -111,6 +114,11 @@ namespace Tests
 
             Assert.Equal("1 4 6", Minutes(held));
             Assert.Equal(new[] { 7 }, held.StateChangeTable[2].RawDataTable.Select(r => r.SampleTime.Minute));
+
+            // With the raw rows gone, both reads fail and the held rows stay.
+            File.WriteAllText(Path.Combine(_folder, "RawDataTable.his"), "HPHDRAWD");
+            _access.RefreshHistoricalData(ref held, T(0), T(10));
+            Assert.Equal("1 4 6", Minutes(held));
         }
 
         [Fact]
@@ -151,6 +159,12 @@ namespace Tests
             Assert.False(File.Exists(file));
             _access.SetCalibrationData(2, 0);
             Assert.Equal(8 + 24, new FileInfo(file).Length);
+
+            string other = Suite.NewFolder();
+            _access.ResetPath(other);
+            _access.SetCalibrationData(3, 0);
+            Assert.Equal(8 + 24, new FileInfo(file).Length);
+            Assert.Equal(8 + 24, new FileInfo(Path.Combine(other, "CalibrationDataTable.his")).Length);
         }
 
         [Fact]

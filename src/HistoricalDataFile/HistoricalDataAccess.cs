@@ -86,10 +86,13 @@ namespace HistoricalDataFile
 
         /// <summary>
         /// A missing trailing backslash is added so the folder always ends in a separator, e.g.
-        /// "C:\Data" becomes "C:\Data\". The list is rebuilt with the four main managers only.
+        /// "C:\Data" becomes "C:\Data\". Open files are closed first, and the list is rebuilt with
+        /// the four main managers only; the calibration manager is created again on next use.
         /// </summary>
         public void ResetPath(string newPath)
         {
+            CloseForAppend();
+            _calibrationTableFileManager = null;
             _hdFileManagers.Clear();
             if (!newPath.EndsWith("\\"))
             {
@@ -250,7 +253,7 @@ namespace HistoricalDataFile
                 {
                     return null;
                 }
-                else if (lastRawData != null && lastStateChange.StartDate <= lastRawData.Value.SampleTime)
+                else if (lastRawData != null && lastStateChange.StartDate < lastRawData.Value.SampleTime)
                 {
                     // Normally, the HD files are written such that RawData end time is StateChange start time.
                     // If for some reason the files were written the other way around, we can use the larger end time.
@@ -333,7 +336,8 @@ namespace HistoricalDataFile
         /// Keeps the rows already held, reads older rows from startDate up to the first held row,
         /// and reads newer rows from the last held row to endDate. For example, held rows 10:00 to
         /// 11:00 with a 9:00 to 12:00 range lead to reads of 9:00 to 10:00 and 11:00 to 12:00. With
-        /// no held rows, a single plain read is done. The caller's reference is replaced.
+        /// no held rows, a single plain read is done. The caller's reference is replaced unless the
+        /// older read fails.
         /// </summary>
         public void RefreshHistoricalData(ref HistoricalData historicalData, DateTime? startDate, DateTime? endDate)
         {
@@ -347,9 +351,12 @@ namespace HistoricalDataFile
                 Add(oldData, historicalData);  // old is first because device table is actually stored in the passed historical data object, not the returned one
 
                 // This is read from the passed object before historicalData is reassigned, because
-                // count belongs to it.
+                // count belongs to it. A failed read of the older rows keeps the held ones.
                 startDate = historicalData.StateChangeTable[count - 1].StartDate;
-                historicalData = oldData;
+                if (oldData != null)
+                {
+                    historicalData = oldData;
+                }
             }
 
             Add(historicalData, GetHistoricalData(startDate, endDate));

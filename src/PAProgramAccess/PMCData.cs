@@ -34,7 +34,7 @@ namespace PAProgramAccess
         {
             double mW = (double)this._powerData / (double)this.SampleCount;
 
-            if (Double.IsNaN(mW))
+            if (Double.IsNaN(mW) || Double.IsInfinity(mW))
             {
                 mW = 0;
             }

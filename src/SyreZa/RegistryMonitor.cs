@@ -95,7 +95,7 @@ namespace SyreZa
             while (terminateEvent.WaitOne(0, true) != true)
             {
                 // A new event is made each pass, because each RegNotifyChangeKeyValue call arms a
-                // one-shot notification.
+                // one-shot notification. It is closed at the end of the pass.
                 AutoResetEvent changeEvent = new AutoResetEvent(false);
                 WaitHandle[] handleArray =
                     { changeEvent, terminateEvent };
@@ -159,6 +159,7 @@ namespace SyreZa
                     }
 
                 }
+                changeEvent.Close();
             }
 
             // Runs once the loop exits after Stop, and releases whichever handle is being watched

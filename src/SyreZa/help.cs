@@ -29,6 +29,10 @@ namespace SyreZa
 				{
 					p_.Kill();
 				}
+				if (p_ != null)
+				{
+					p_.Dispose();
+				}
 				p_ = new Process();
 				p_.StartInfo.WorkingDirectory = Utils.InstallDir;
 				// The help viewer is resolved by name; WorkingDirectory is set to the install
