@@ -89,12 +89,12 @@ namespace PAProgramAccess
 
         public static int GetCombinedLevel(List<BatteryPowerInformation> batteries)
         {
-            int fullCapacity = batteries.Sum(b => b.Capacity);
-            int capacity = batteries.Sum(b => b.FullCapacity);
+            int capacity = batteries.Sum(b => b.Capacity);
+            int fullCapacity = batteries.Sum(b => b.FullCapacity);
 
             try
             {
-                return fullCapacity * 100 / capacity;
+                return capacity * 100 / fullCapacity;
             }
             catch (System.Exception)
             {

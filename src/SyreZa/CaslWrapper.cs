@@ -636,11 +636,11 @@ namespace SyreZa
                         (caslSchemas.GetWirelessDeviceInfoOutput)serializer.Deserialize(new XmlNodeReader(doc));
 
 
-                    foreach (caslSchemas.GetWirelessDeviceInfoOutputOutputDataDevice j in o.Output.Data.Devices)
+                    foreach (caslSchemas.GetWirelessDeviceInfoOutputOutputDataDevice device in o.Output.Data.Devices)
                     {
 
                         PAProgramAccess.RadioType radioType;
-                        switch (j.TechnologyType)
+                        switch (device.TechnologyType)
                         {
                             case caslSchemas.technologyTypeValue.WLAN:
                                 radioType = PAProgramAccess.RadioType.WLAN;
@@ -657,30 +657,30 @@ namespace SyreZa
                             default:
                                 // One radio of an unknown technology makes the whole enumeration
                                 // throw, so no partial list comes back.
-                                throw new Exception("Unknown TechnologyType:" + j.TechnologyType);
+                                throw new Exception("Unknown TechnologyType:" + device.TechnologyType);
                         }
 
-                        bool radioOn = (j.CurrentState == caslSchemas.onOffType.on);
+                        bool radioOn = (device.CurrentState == caslSchemas.onOffType.on);
 
                         // check to see if the device is really off
                         PAProgramAccess.DeviceStatus status;
                         // The order sets priority: an F10 request wins over the hardware button,
                         // which wins over LAN/WLAN switching and a missing SIM, before plain on or
                         // off.
-                        if (j.LastRequestedState.F10 == caslSchemas.onOffType.off)
+                        if (device.LastRequestedState.F10 == caslSchemas.onOffType.off)
                         {
                             status = PAProgramAccess.DeviceStatus.DisabledF10;
                         }
-                        else if (j.LastRequestedState.HardwareButton == caslSchemas.onOffType.off)
+                        else if (device.LastRequestedState.HardwareButton == caslSchemas.onOffType.off)
                         {
                             status = PAProgramAccess.DeviceStatus.DisabledHardwareButton;
                         }
-                        else if (j.WLANFeatures != null && j.WLANFeatures.LANWANSwitching && !radioOn
-                            && j.LastRequestedState.WMI != caslSchemas.onOffType.off)
+                        else if (device.WLANFeatures != null && device.WLANFeatures.LANWANSwitching && !radioOn
+                            && device.LastRequestedState.WMI != caslSchemas.onOffType.off)
                         {
                             status = PAProgramAccess.DeviceStatus.DisabledLanWlanSwitching;
                         }
-                        else if (j.WWANFeatures != null && j.WWANFeatures.SIMCardAccess && !radioOn)
+                        else if (device.WWANFeatures != null && device.WWANFeatures.SIMCardAccess && !radioOn)
                         {
                             status = PAProgramAccess.DeviceStatus.DisabledNoSIM;
                         }
@@ -697,22 +697,22 @@ namespace SyreZa
                         // for vendor bytes {0x80,0x86} and device bytes {0x42,0x29}. Any bus type
                         // other than USB is formatted as PCI.
                         StringBuilder deviceId = new StringBuilder();
-                        if (j.BusType == caslSchemas.busType.USB)
+                        if (device.BusType == caslSchemas.busType.USB)
                         {
                             deviceId.Append("USB" + "\\");
-                            deviceId.Append("VID_" + ToHexString(j.VendorID, 2));
-                            deviceId.Append("&PID_" + ToHexString(j.DeviceID, 2));
+                            deviceId.Append("VID_" + ToHexString(device.VendorID, 2));
+                            deviceId.Append("&PID_" + ToHexString(device.DeviceID, 2));
                         }
                         else
                         {
                             deviceId.Append("PCI" + "\\");
-                            deviceId.Append("VEN_" + ToHexString(j.VendorID, 2));
-                            deviceId.Append("&DEV_" + ToHexString(j.DeviceID, 2));
+                            deviceId.Append("VEN_" + ToHexString(device.VendorID, 2));
+                            deviceId.Append("&DEV_" + ToHexString(device.DeviceID, 2));
                         }
 
                         PAProgramAccess.RadioHardware radio =
                             new PAProgramAccess.RadioHardware(radioOn, status, radioType,
-                            deviceId.ToString(), j.PowerSource, false, "");
+                            deviceId.ToString(), device.PowerSource, false, "");
 
 
                         radioList.Add(radio);

@@ -31,17 +31,17 @@ namespace SyreZa
             }
             catch (WaitHandleCannotBeOpenedException)
             {
-                bool everyoneCreated;
+                bool createdNew;
 
                 //Create a custom EventWaitHandleSecurity granting everyone modify and synchronize rights
-                string url = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)).ToString();
-                EventWaitHandleAccessRule rule = new EventWaitHandleAccessRule(url,
+                string everyoneAccount = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)).ToString();
+                EventWaitHandleAccessRule rule = new EventWaitHandleAccessRule(everyoneAccount,
                     EventWaitHandleRights.Modify | EventWaitHandleRights.Synchronize,
                     AccessControlType.Allow); // Create the new rule 
                 EventWaitHandleSecurity eventWaitHandleSec = new EventWaitHandleSecurity();
                 eventWaitHandleSec.AddAccessRule(rule);
                 _exitEvent = new EventWaitHandle(false, EventResetMode.ManualReset,
-                    eventName, out everyoneCreated, eventWaitHandleSec);
+                    eventName, out createdNew, eventWaitHandleSec);
             }
 
             new Thread(new ThreadStart(ExitEventThread)) { Name = threadName, IsBackground = true }.Start();

@@ -35,17 +35,17 @@ namespace SyreZa
         {
             // Both names must be non-empty, or no registry key is opened or watched and all three
             // key properties stay null.
-            string pvProductName;
-            string pvField;
-            GetRegistryAttributes(out pvProductName, out pvField);
+            string companyName;
+            string productName;
+            GetRegistryAttributes(out companyName, out productName);
 
-            if (pvProductName.Length > 0 && pvField.Length > 0)
+            if (companyName.Length > 0 && productName.Length > 0)
             {
                 string sKeyName;
 
                 if (useHKCU)
                 {
-                    sKeyName = String.Format(UserRegistryKeyTemplate, pvProductName, pvField);
+                    sKeyName = String.Format(UserRegistryKeyTemplate, companyName, productName);
                     try
                     {
                         // CreateSubKey makes the user key if it is missing, so the user monitor
@@ -63,7 +63,7 @@ namespace SyreZa
                     }
                 }
 
-                sKeyName = String.Format(DefaultsRegistryKeyTemplate, pvProductName, pvField);
+                sKeyName = String.Format(DefaultsRegistryKeyTemplate, companyName, productName);
                 try
                 {
                     // OpenSubKey returns null when the key doesn't exist, yet the monitor still
@@ -79,7 +79,7 @@ namespace SyreZa
                 }
 
 
-                sKeyName = String.Format(PoliciesRegistryKeyTemplate, pvProductName, pvField);
+                sKeyName = String.Format(PoliciesRegistryKeyTemplate, companyName, productName);
                 try
                 {
                     _HKLMPoliciesKey = Registry.LocalMachine.OpenSubKey(sKeyName,
