@@ -32,7 +32,7 @@ namespace PAProgramAccess
 
         public double GetMilliWatts(PMCCalibrationData calibration)
         {
-            double mW = (double)this._powerData / (double)this.SampleCount;
+            double mW = (double)this._powerData / this.SampleCount;
 
             if (Double.IsNaN(mW) || Double.IsInfinity(mW))
             {

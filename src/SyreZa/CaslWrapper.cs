@@ -377,7 +377,7 @@ namespace SyreZa
                 Logger.WriteError("CaslSystem.GetPanelBrightness returned " + ret);
                 // On failure this returns null instead of throwing, so callers must check
                 // HasValue.
-                return (uint?)null;
+                return null;
             }
             else
             {
@@ -749,9 +749,7 @@ namespace SyreZa
             input.Input = new caslSchemas.SetWirelessStateInputInput();
             input.Input.Data = new caslSchemas.SetWirelessStateInputInputData();
             input.Input.Data.PowerSource = powerSource;
-            // The casts assume onOffType has on = 0 and off = 1. This matches the on/off
-            // comparisons used in GetDeviceInfo only if the enum is declared in that order.
-            input.Input.Data.RequestedState = (caslSchemas.onOffType)(enable ? 0 : 1);
+            input.Input.Data.RequestedState = enable ? caslSchemas.onOffType.on : caslSchemas.onOffType.off;
 
             XmlDocument request = Serialize(input);
 

@@ -43,7 +43,7 @@ namespace SyreZa
             // Open the watched key for the given hive.
             int retVal = RegOpenKeyEx(hive, subKey, 0, KEY_READ, out registryKey);
             // True when the watched key is missing and the Software key is watched in its place.
-            watchingAllSoftware = (retVal == ERROR_SUCCESS) ? false : true;
+            watchingAllSoftware = retVal != ERROR_SUCCESS;
 
             // If we didn't find the PA key, open the 'Software' key so we can watch
             // it.  If the 'Software' key is deleted, we'll re-open the PA key once it
@@ -92,7 +92,7 @@ namespace SyreZa
 
             // Continue to monitor the registry in an infinite loop until 
             // this program is terminated.
-            while (terminateEvent.WaitOne(0, true) != true)
+            while (!terminateEvent.WaitOne(0, true))
             {
                 // A new event is made each pass, because each RegNotifyChangeKeyValue call arms a
                 // one-shot notification. It is closed at the end of the pass.
